@@ -43,7 +43,7 @@ namespace PelneBex.PelneBexException {
             }
         }
 
-        public string CompanyName {
+        public new string CompanyName {
             get { return _companyName; }
             set { _companyName = value; this.AppName = _appName; }
         }
