@@ -92,9 +92,8 @@ namespace PelneBex.CalleLio.ScheduleProcessor
 
                                 if (_waitExpireDateTime < DateTime.Now)
                                     ProcessingStatus = ProcessingStatus.TimedOut;
-                                // This assignment follows the TimedOut one unconditionally, so the
-                                // final status is always Completed.
-                                ProcessingStatus = ProcessingStatus.Completed;
+                                else
+                                    ProcessingStatus = ProcessingStatus.Completed;
 
                                 // The task's own error log file is taken as the failure signal;
                                 // its content goes to the event log and the file is deleted so it
@@ -138,7 +137,8 @@ namespace PelneBex.CalleLio.ScheduleProcessor
 
                                 if (_waitExpireDateTime < DateTime.Now)
                                     ProcessingStatus = ProcessingStatus.TimedOut;
-                                ProcessingStatus = ProcessingStatus.Completed;
+                                else
+                                    ProcessingStatus = ProcessingStatus.Completed;
 
                                 if (DoesErrorLogExist())
                                 {
