@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using PelneBex.Exception;
+using PelneBex.PelneBexException;
 
 namespace PelneBex.WinForms.Controls.BaseForms
 {
