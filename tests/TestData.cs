@@ -81,15 +81,35 @@ namespace PelneBex.Tests
             }
         }
 
+        /// <summary>A private field of a form, such as one of its controls.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Clicks the button of a form, found by its text, such as a message box's "No".</summary>
+        public static void Click(Form form, string text)
+        {
+            foreach (Control control in form.Controls)
+                if (control is Button && control.Text.Replace("&", string.Empty) == text)
+                    ((Button)control).PerformClick();
+        }
+
         /// <summary>Acts on the first open form of type T once it shows, e.g. to close a dialog.</summary>
-        public static void WhenShown<T>(Action<T> act) where T : Form
+        public static void WhenShown<T>(Action<T> act, string title = null) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form is T && form.Visible)
+                    if (form is T && form.Visible && (title == null || form.Text == title))
                     {
                         timer.Stop();
                         timer.Dispose();
