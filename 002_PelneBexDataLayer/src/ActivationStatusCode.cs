@@ -6,6 +6,11 @@ namespace PelneBex.DataLayer
 	/// </summary>
 	public enum ActivationStatusCode 
 	{
+		/// <summary>
+		/// No code: the service gave no answer.
+		/// </summary>
+		None = 0,
+
 		UnknownUsernamePassword = 100,
 
 		UnknownMACAddress = 200,

@@ -155,17 +155,17 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
             }
 
             //Start the CalleLio-Service
-            ServiceController service = new ServiceController();
-            service.ServiceName = "CalleLio";
+            ServiceController service = null;
             
             try {
+                service = new ServiceController();
+                service.ServiceName = "CalleLio";
                 service.Start();
                 service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
-            } catch ( Exception ex ) {
-                EventLogger.LogEvent( ErrorFormatter.FormatException(ex, service.ServiceName + " failed to start!"), EventLogEntryType.Error );
-                //service may already be started by other process. an error is ok.
-            } finally {
                 service.Close();
+            } catch ( Exception ex ) {
+                EventLogger.LogEvent( ErrorFormatter.FormatException(ex, "CalleLio failed to start!"), EventLogEntryType.Error );
+                //service may already be started by other process. an error is ok.
             }
 
             //close app
@@ -902,7 +902,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
 
                 this.progressCurrentTool.Value = e.BytesProgress;
                 this.progressCurrentTool.Maximum = e.BytesMaximum;
-                double progress = Math.Floor((e.BytesProgress / 100 * 100) / (e.BytesMaximum / 100));
+                double progress = Math.Floor((double)((e.BytesProgress / 100 * 100) / (e.BytesMaximum / 100)));
 
             this.lblCurrentToolProgress.Text = string.Format("{0}% of {1}kb", progress.ToString(), (progressCurrentTool.Maximum / 1024).ToString("#,#"));
             Application.DoEvents();
@@ -1540,7 +1540,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
 
                     ActivationStatusCode code = (ActivationStatusCode)activationStatusCode;
 
-                    if ( code == ActivationStatusCode.AccountAuthenticated) {
+                    if ( code == ActivationStatusCode.InitialSetupOK) {
 
                         returnValue = true;
 
