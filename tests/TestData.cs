@@ -35,6 +35,7 @@ namespace PelneBex.Tests
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
             Directory.CreateDirectory(DataFolder + "Logs");
+            Directory.CreateDirectory(DataFolder + "ThirdPartyToInstall");
             foreach (string file in Directory.GetFiles(Path.Combine(RepoRoot, "data")))
                 File.Copy(file, DataFolder + Path.GetFileName(file));
             Directory.CreateDirectory(InstallFolder + "Automation");
@@ -69,11 +70,13 @@ namespace PelneBex.Tests
             return Process.Start(path, "60");
         }
 
-        public static int RunMono(string exe, string arguments)
+        public static int RunMono(string exe, string arguments, string eventLogFolder = null)
         {
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(RepoRoot, exe) + "\" " + arguments);
             info.UseShellExecute = false;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (eventLogFolder != null)
+                info.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + eventLogFolder;
             using (Process process = Process.Start(info))
             {
                 process.WaitForExit();

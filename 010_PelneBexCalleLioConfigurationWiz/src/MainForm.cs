@@ -1216,7 +1216,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
 
                                 string lookingForFile = (setupCompletePath + tool.SetupFileName).ToLower();
 
-                                if ( lookingForFile == foundFile.ToLower() ) {
+                                if ( lookingForFile == (setupCompletePath + Path.GetFileName(foundFile)).ToLower() ) {
 
                                     installFilesExist = true;
                                     break;
@@ -1240,7 +1240,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
                         //Install the applications
                         completePath = this._ConfigurationData.GetFullAutoInstallerProgramName();
                         p.StartInfo.FileName = completePath;
-                        p.StartInfo.UseShellExecute = false;
+                        p.StartInfo.UseShellExecute = true;
                         p.StartInfo.ErrorDialog = false;
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
 
@@ -1252,7 +1252,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
                         completePath = this._ConfigurationData.GetFullSetupCompleteProgramName();
                         p.StartInfo.FileName = completePath;
                         p.StartInfo.Arguments = "silent"; //silence needed because no previous windows exist like in Auto Installer.
-                        p.StartInfo.UseShellExecute = false;
+                        p.StartInfo.UseShellExecute = true;
                         p.StartInfo.ErrorDialog = false;
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
 

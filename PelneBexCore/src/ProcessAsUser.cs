@@ -39,7 +39,6 @@ namespace PelneBex.Core
 			{
 				process.StartInfo.FileName = program;
 				process.StartInfo.Arguments = arguments;
-				process.StartInfo.UseShellExecute = false;
 				process.Start();
 				if (waitMilliseconds > 0 && process.WaitForExit(waitMilliseconds))
 					return process.ExitCode;
