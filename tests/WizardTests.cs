@@ -42,7 +42,8 @@ namespace PelneBex.Tests
         static void Check(MainForm form, string grid, int row)
         {
             DataGridView tools = TestData.Field<DataGridView>(TestData.Field<ToolSelectionGrid>(form, grid), "grdTools");
-            tools.Rows[row].Cells[0].Value = true;
+            typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(tools, new object[] { new DataGridViewCellEventArgs(0, row) });
         }
 
         static void Activate(MainForm form, string userName, string password, string computerName)

@@ -12,7 +12,6 @@ namespace PelneBex.WinForms.Controls
 	{
 		private DataGridView grdTools = new DataGridView();
 		private ToolCollection _dataSource;
-		private bool _syncing;
 
 		public ToolSelectionGrid()
 		{
@@ -21,11 +20,11 @@ namespace PelneBex.WinForms.Controls
 			this.grdTools.AllowUserToDeleteRows = false;
 			this.grdTools.RowHeadersVisible = false;
 			this.grdTools.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+			this.grdTools.ReadOnly = true;
 			this.grdTools.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Select", FillWeight = 20 });
-			this.grdTools.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Tool", ReadOnly = true, FillWeight = 60 });
-			this.grdTools.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Installed", ReadOnly = true, FillWeight = 20 });
-			this.grdTools.CurrentCellDirtyStateChanged += (sender, e) => this.grdTools.CommitEdit(DataGridViewDataErrorContexts.Commit);
-			this.grdTools.CellValueChanged += new DataGridViewCellEventHandler(grdTools_CellValueChanged);
+			this.grdTools.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Tool", FillWeight = 60 });
+			this.grdTools.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Installed", FillWeight = 20 });
+			this.grdTools.CellClick += new DataGridViewCellEventHandler(grdTools_CellClick);
 			this.Controls.Add(this.grdTools);
 		}
 
@@ -39,7 +38,6 @@ namespace PelneBex.WinForms.Controls
 				if (_dataSource != null)
 					_dataSource.IsSelectedChanged -= new EventHandler(Tools_IsSelectedChanged);
 				_dataSource = value;
-				_syncing = true;
 				this.grdTools.Rows.Clear();
 				if (_dataSource != null)
 				{
@@ -47,15 +45,15 @@ namespace PelneBex.WinForms.Controls
 					foreach (Tool tool in _dataSource)
 						this.grdTools.Rows.Add(tool.IsSelected, tool.ToolName, tool.IsInstalled ? "Yes" : "No");
 				}
-				_syncing = false;
 			}
 		}
 
-		private void grdTools_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+		/// <summary>A click on a tool's check turns its selection over.</summary>
+		private void grdTools_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (_syncing || e.ColumnIndex != 0 || e.RowIndex < 0)
+			if (e.ColumnIndex != 0 || e.RowIndex < 0)
 				return;
-			bool selected = Convert.ToBoolean(this.grdTools.Rows[e.RowIndex].Cells[0].Value);
+			bool selected = !_dataSource[e.RowIndex].IsSelected;
 			if (selected && this.SingleSelect)
 			{
 				for (int i = 0; i < _dataSource.Count; i++)
@@ -68,10 +66,8 @@ namespace PelneBex.WinForms.Controls
 		/// <summary>Shows selections made in code as well as those made in the grid.</summary>
 		private void Tools_IsSelectedChanged(object sender, EventArgs e)
 		{
-			_syncing = true;
 			for (int i = 0; i < _dataSource.Count; i++)
 				this.grdTools.Rows[i].Cells[0].Value = _dataSource[i].IsSelected;
-			_syncing = false;
 		}
 	}
 }
