@@ -29,8 +29,19 @@ namespace PelneBex.Tests
             }
         }
 
+        /// <summary>A web proxy where nothing listens, so that no test waits on a name look-up.</summary>
+        public static void NoServer()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("127.0.0.1", port);
+        }
+
         public static ConfigurationData Install()
         {
+            NoServer();
             foreach (string folder in new[] { DataFolder, InstallFolder })
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
