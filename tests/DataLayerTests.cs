@@ -89,6 +89,9 @@ namespace PelneBex.Tests
             ScheduleDataSet.ScheduleDataTable table = adapter.Select().Schedule;
             Assert.Equal(0, table[0].ExecuteHour);
             Assert.Equal(4, table[1].ExecuteHour);
+
+            config.ScheduleBackupFileName = @"Backups\Schedule.bak";
+            Assert.Equal(DateTime.MinValue, ScheduleFactory.SnoozeSchedule(config));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using PelneBex.CalleLio.ScheduleProcessor;
 using PelneBex.CalleLio.WinTaskScheduler;
@@ -79,24 +80,27 @@ namespace PelneBex.Tests
         }
 
         [Fact]
-        public void ExecuteWithoutWaitStartsTheProgramAndLeavesTheStatus()
+        public void ExecuteWithoutWaitStartsTheProgramAndCompletes()
         {
             WriteFailingProgram(0);
             ExecutableTask task = new ExecutableTask(Row("failing.sh", "Execute"));
 
             task.ProcessScheduledTask();
 
-            Assert.Equal(ProcessingStatus.Default, task.ProcessingStatus);
+            Assert.Equal(ProcessingStatus.Completed, task.ProcessingStatus);
             System.Threading.Thread.Sleep(500);
             Assert.True(File.Exists(TaskFolder + "error.log"));
         }
 
-        [Fact]
-        public void AWaitThatRunsOutEndsTimedOut()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AWaitThatRunsOutEndsTimedOut(bool asLoggedOnUser)
         {
             WriteFailingProgram(5);
             ScheduleDataSet.ScheduleRow row = Row("failing.sh", "Execute");
             row.Wait = true;
+            row.StartAsLoggedOnUser = asLoggedOnUser;
             ExecutableTask task = new ExecutableTask(row);
 
             task.ProcessScheduledTask();
@@ -153,6 +157,37 @@ namespace PelneBex.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("windir", null);
+            }
+        }
+
+        static void Tick(ScheduleProcessor processor, string step, int hour, int minute)
+        {
+            typeof(ScheduleProcessor).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(processor, new object[] { hour, minute });
+        }
+
+        [Fact]
+        public void AFinishedTaskRunsAgainAtItsNextStartTimeOnly()
+        {
+            TestData.Install();
+            ScheduleDataSet.ScheduleRow row = Row("failing.sh", "Execute");
+            row.ExecuteHour = 2;
+            row.ExecuteMinutes = 5;
+            row.Sunday = row.Monday = row.Tuesday = row.Wednesday = row.Thursday = row.Friday = row.Saturday = true;
+            ExecutableTask task = new ExecutableTask(row) { ProcessingStatus = ProcessingStatus.Completed };
+            TaskQueue queue = new TaskQueue();
+            queue.Add(task);
+            using (ScheduleProcessor processor = new ScheduleProcessor())
+            {
+                typeof(ScheduleProcessor).GetField("_TaskQueue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(processor, queue);
+
+                Tick(processor, "DequeueFinishedTasks", 2, 5);
+                Tick(processor, "QueueScheduledTasks", 2, 5);
+                Assert.Equal(ProcessingStatus.Completed, task.ProcessingStatus);
+
+                Tick(processor, "DequeueFinishedTasks", 2, 6);
+                Tick(processor, "QueueScheduledTasks", 2, 5);
+                Assert.Same(task, Assert.Single(queue.Cast<TaskBase>()));
+                Assert.Equal(ProcessingStatus.Queued, task.ProcessingStatus);
             }
         }
 

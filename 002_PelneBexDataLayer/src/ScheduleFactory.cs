@@ -131,6 +131,7 @@ namespace PelneBex.DataLayer
 			}
 			catch(Exception ex)
 			{
+				firstProcessTimeStamp = DateTime.MinValue;
 				EventLogger.LogEvent(ErrorFormatter.FormatException(ex), System.Diagnostics.EventLogEntryType.Error);
 			}
 

@@ -15,11 +15,10 @@ namespace PelneBex.PelneBexException {
 		public static bool SendReport(string errorDetails, string userID) {
 			try {
 				// create the error reporter webservice and send the error report
-				CalleLioWS.ErrorReporting errorReporter = new CalleLioWS.ErrorReporting();
 				// True below only means the call did not throw; the bool the service returns is
 				// not checked.
-				errorReporter.SubmitReport(userID, errorDetails);
-				errorReporter.Dispose();
+				using (CalleLioWS.ErrorReporting errorReporter = new CalleLioWS.ErrorReporting())
+					errorReporter.SubmitReport(userID, errorDetails);
 				return true;
 			} catch (System.Exception Err) {
 				// fails silently
@@ -67,9 +66,8 @@ namespace PelneBex.PelneBexException {
                 if ((errorReport.DialogResult == DialogResult.OK))
                 {
                     // create the error reporter webservice and send the error report
-                    CalleLioWS.ErrorReporting errorReporter = new CalleLioWS.ErrorReporting();
-                    errorReporter.SubmitReport(userID, errorDetails);
-                    errorReporter.Dispose();
+                    using (CalleLioWS.ErrorReporting errorReporter = new CalleLioWS.ErrorReporting())
+                        errorReporter.SubmitReport(userID, errorDetails);
                 }
                 // Reports the user's choice, not delivery; unlike SendReport, a failed
                 // SubmitReport throws out of this method.

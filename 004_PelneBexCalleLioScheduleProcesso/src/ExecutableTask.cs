@@ -118,6 +118,7 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                             else
                             {
                                 ProcessAsUser.Launch(builder.ToString());
+                                ProcessingStatus = ProcessingStatus.Completed;
                             }
 
 
@@ -157,6 +158,8 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                                     DeleteErrorLog();
                                 }
                             }
+                            else
+                                ProcessingStatus = ProcessingStatus.Completed;
                         }
                     }
                     catch(Exception exp)

@@ -92,22 +92,23 @@ namespace PelneBex.CalleLio.ScheduleProcessor
 
                 // Get the schedule from file and queue those that should
                 // be started.
-                int hour = System.DateTime.Now.Hour;
-                int min = System.DateTime.Now.Minute;
+                System.DateTime now = System.DateTime.Now;
+                int hour = now.Hour;
+                int min = now.Minute;
 
                 // An empty queue triggers a reload and ends the tick; tasks are only considered
                 // from the next tick.
                 if (_TaskQueue.Count == 0)
                 {
                     // If there's nothing in the queue, this is either
-                    // the first time we've been called or the day has changed
-                    // from the last time the schedule was fetched.  Call the
-                    // FetchSchedule() method to fetch today's schedule.
+                    // the first time we've been called or the schedule held
+                    // no task for this machine.  Call the
+                    // FetchSchedule() method to fetch the schedule.
                     FetchSchedule();
                     return;
                 }
 
-                // Remove finished tasks from queue.
+                // Finished tasks wait again for their next start time.
                 DequeueFinishedTasks(hour, min);
 
                 // If needed, then queue new tasks from schedule.
@@ -147,8 +148,8 @@ namespace PelneBex.CalleLio.ScheduleProcessor
         }
 
         /// <summary>
-        /// Removes Completed or TimedOut tasks only during their own start minute, so recurring
-        /// tasks otherwise keep their slot.
+        /// Puts Completed or TimedOut tasks back to waiting once their start minute is over, so
+        /// each runs again at its next start time and not twice in the same minute.
         /// </summary>
         private void DequeueFinishedTasks(int hour, int min)
         {
@@ -166,17 +167,12 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                     if (schedTask.ProcessingStatus == ProcessingStatus.TimedOut)
                         removeTask = true;
 
-                    // But if this schedTask is just waiting for the next start time,
-                    // then don't remove it.
+                    // It keeps its slot and waits for its next start time; within its start
+                    // minute it stays finished, so the minute's second tick does not run it again.
                     if (removeTask == true && !IsStartTime(schedTask.ScheduleRow, hour, min))
-                        removeTask = false;
+                        schedTask.ProcessingStatus = ProcessingStatus.Default;
 
 					schedTask = null;
-
-                    // Removing at i shifts the next element into i, which the loop increment then
-                    // skips until a later tick.
-                    if (removeTask)
-                        _TaskQueue.Remove(i);
                 }
             }
             catch(Exception exp)
@@ -365,6 +361,8 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                             }
                         }
 
+                        ctlr.Dispose();
+
                         if(isActualService)
                             _TaskQueue.Add(new ServiceTask(row));
 						else
@@ -379,6 +377,9 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                             EventLogger.LogEvent(GenerateSkippedMessage(row, procFullName), EventLogEntryType.Error);
 					}
 				}
+
+                foreach (System.ServiceProcess.ServiceController service in services)
+                    service.Dispose();
 			}
 			catch(Exception exp)
 			{

@@ -27,8 +27,7 @@ namespace PelneBex.CalleLio.ScheduleProcessor
         public override void ProcessScheduledTask()
         {
             string eventDetails = String.Empty;
-            ServiceController service = new ServiceController(_schedRow.ProcessName);
-
+            using (ServiceController service = new ServiceController(_schedRow.ProcessName))
             switch (_schedRow.ProcessAction.ToLower())
             {
                 // An already running service is logged as skipped and its status is not set, so
@@ -103,10 +102,11 @@ namespace PelneBex.CalleLio.ScheduleProcessor
 
                 case("pause"):
                 {
-                    // Only capability is checked and success is logged; Pause is not called on the
-                    // controller here.
+                    // A pause that does not finish within one minute throws, as the start does.
                     if (service.CanPauseAndContinue)
                     {
+                        service.Pause();
+                        service.WaitForStatus(ServiceControllerStatus.Paused, new TimeSpan(0, 1, 0));
                         eventDetails = "Executed Service Event " + GetTaskLogEntry();
                         EventLogger.LogEvent(eventDetails, EventLogEntryType.Information);
                         ProcessingStatus = ProcessingStatus.Completed;
@@ -121,10 +121,11 @@ namespace PelneBex.CalleLio.ScheduleProcessor
 
                 case("continue"):
                 {
-                    // Only capability is checked and success is logged; Continue is not called on
-                    // the controller here.
+                    // A continue that does not finish within one minute throws, as the start does.
                     if (service.CanPauseAndContinue)
                     {
+                        service.Continue();
+                        service.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 1, 0));
                         eventDetails = "Executed Service Event " + GetTaskLogEntry();
                         EventLogger.LogEvent(eventDetails, EventLogEntryType.Information);
                         ProcessingStatus = ProcessingStatus.Completed;
