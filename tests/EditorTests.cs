@@ -117,6 +117,12 @@ namespace PelneBex.Tests
         {
             ConfigurationData config = WriteSchedule();
             ScheduleDriver driver = new ScheduleDriver(new ScheduleAdapter(config.GetFullScheduleFileName(), config.GetFullScheduleBackupFileName()));
+            TestData.WhenShown<ScheduleEditForm>(form =>
+            {
+                TestData.Field<TextBox>(form, "txtDescription").Text = "kept";
+                Press(form, "btnOK");
+            });
+            Assert.True(driver.Modify(driver.ScheduleDataTable.DefaultView[1]));
             bool asked = false;
             TestData.WhenShown<ScheduleEditForm>(form =>
             {
@@ -125,11 +131,74 @@ namespace PelneBex.Tests
                 Press(form, "btnCancel");
             });
 
-            bool modified = driver.Modify(driver.ScheduleDataTable.DefaultView[0]);
+            bool modified = driver.Modify(driver.ScheduleDataTable.DefaultView[1]);
 
             Assert.True(asked);
             Assert.False(modified);
-            Assert.Equal(string.Empty, driver.ScheduleDataTable[0].Description);
+            Assert.Equal("kept", driver.ScheduleDataTable[1].Description);
+        }
+
+        [Fact]
+        public void ModifyShowsTheStoredEventEditableAfterADelete()
+        {
+            ScheduleDataSet.ScheduleDataTable table = new ScheduleDataSet().Schedule;
+            ScheduleDataSet.ScheduleRow row = table.NewScheduleRow();
+            row.ProcessType = "Console";
+            row.ProcessAction = "Execute";
+            row.ProcessName = "av.exe";
+            row.ProcessPath = @"/opt/av\";
+            row.ProcessOptions = "-x";
+            row.Frequency = "Daily";
+            row.Wait = true;
+            row.WaitHours = 1;
+            table.AddScheduleRow(row);
+            ScheduleEditForm form = new ScheduleEditForm { ScheduleRow = row };
+            TestData.WhenShown<ScheduleEditForm>(f => Press(f, "btnCancel"));
+            form.Delete();
+            string seen = null;
+            TestData.WhenShown<ScheduleEditForm>(f =>
+            {
+                seen = TestData.Field<TextBox>(f, "txtDescription").ReadOnly + " " + TestData.Field<TextBox>(f, "txtProcessName").Text + " " + TestData.Field<TextBox>(f, "txtProcessOptions").Text
+                    + " " + TestData.Field<DropDownList>(f, "cboWaitHour").Text + ":" + TestData.Field<DropDownList>(f, "cboWaitMinutes").Text;
+                Press(f, "btnOK");
+            });
+
+            form.Modify();
+
+            Assert.Equal("False av.exe -x 1:0", seen);
+            Assert.True(row.Wait);
+            Assert.Equal(0, row.WaitMinutes);
+            Assert.Equal("-x", row.ProcessOptions);
+        }
+
+        class CountingDriver : ScheduleDriverOver
+        {
+            public int Asked;
+            public CountingDriver(ScheduleDataSet.ScheduleDataTable table) : base(table) { }
+            public override bool CanAdd() { Asked++; return true; }
+        }
+
+        [Fact]
+        public void AGridGivenItsDriverAgainAnswersARowChangeOnce()
+        {
+            ScheduleDataSet.ScheduleDataTable table = new ScheduleDataSet().Schedule;
+            table.AddScheduleRow(table.NewScheduleRow());
+            table.AddScheduleRow(table.NewScheduleRow());
+            CountingDriver driver = new CountingDriver(table);
+            using (Form form = new Form())
+            {
+                GridEditControl grid = new GridEditControl();
+                form.Controls.Add(grid);
+                form.Show();
+                grid.Driver = driver;
+                grid.Driver = driver;
+                C1FlexGrid main = TestData.Field<C1FlexGrid>(grid, "grdMain");
+                driver.Asked = 0;
+
+                main.BindingContext[main.DataSource].Position = 1;
+
+                Assert.Equal(1, driver.Asked);
+            }
         }
 
         /// <summary>A driver over a table of the test's own, not read from a file.</summary>

@@ -166,6 +166,11 @@ namespace PelneBex.Tests
                     Assert.Equal(300000, TestData.Field<ProgressBar>(form, "progressCurrentTool").Maximum);
                     Assert.Equal("Download Processing Complete.", TestData.Field<Label>(form, "lblTotalProgress").Text);
                     Assert.Empty(server.Reports);
+
+                    ProgressBar current = TestData.Field<ProgressBar>(form, "progressCurrentTool");
+                    current.Maximum = 100;
+                    typeof(MainForm).GetMethod("Downloader_ProgressChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, new DownloadProgressEventArgs(8192, 20000) });
+                    Assert.Equal(8192, current.Value);
                 }
             }
         }
@@ -177,14 +182,22 @@ namespace PelneBex.Tests
             using (StandIn server = new StandIn(proxyUser: "proxy:pass"))
             {
                 server.Serve("guardsetup.exe", 5000);
-                TestData.WhenShown<ProxySettingsForm>(proxy =>
+                int asked = 0;
+                Action<ProxySettingsForm> answer = proxy =>
                 {
+                    asked++;
                     proxy.Address = "127.0.0.1";
                     proxy.Port = server.Port.ToString();
                     proxy.UserName = "proxy";
                     proxy.Password = "pass";
                     proxy.DialogResult = DialogResult.OK;
-                });
+                };
+                // Cancelled, the tool is given up; asked again, it would be answered.
+                TestData.WhenShown<ProxySettingsForm>(proxy => { asked++; proxy.DialogResult = DialogResult.Cancel; TestData.WhenShown(answer); });
+
+                using (OpenDownloads(Setup("Guard", "guardsetup.exe")))
+                    Assert.False(File.Exists(config.GetFullThirdPartyToInstallPath() + "guardsetup.exe"));
+                Assert.Equal(1, asked);
 
                 using (OpenDownloads(Setup("Guard", "guardsetup.exe")))
                     Assert.Equal(5000, new FileInfo(config.GetFullThirdPartyToInstallPath() + "guardsetup.exe").Length);

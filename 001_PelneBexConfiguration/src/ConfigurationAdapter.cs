@@ -224,9 +224,9 @@ namespace PelneBex.Configuration
 			// Nothing is written when the data folder is missing, and the caller gets false.
 			if (Directory.Exists(dataPath))
 			{
-				// Keeps the previous file as Configuration.bak before overwriting it. This throws
-				// if Configuration.xml does not exist yet, so Save cannot create the first file.
-				File.Copy(dataPath + @"\" + configFile, dataPath + @"\" + configFileBak, true);
+				// Keeps the previous file as Configuration.bak before overwriting it, when there is one.
+				if (File.Exists(dataPath + @"\" + configFile))
+					File.Copy(dataPath + @"\" + configFile, dataPath + @"\" + configFileBak, true);
 
 				XmlDocument doc = new XmlDocument();
         

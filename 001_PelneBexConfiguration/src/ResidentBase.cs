@@ -110,9 +110,8 @@ namespace PelneBex.Configuration
 					{                    
 						p.Kill();
 			
-						if(p.HasExited == true)
-							bRet = true;
-						else if(p.WaitForExit(Utility.CalculateMilliseconds(0,1)) == false)
+						// One process that survives makes the whole stop fail.
+						if(p.HasExited == false && p.WaitForExit(Utility.CalculateMilliseconds(0,1)) == false)
 							bRet = false;
 					}
 					catch(Exception e )

@@ -50,8 +50,9 @@ namespace PelneBex.Configuration
 			}
 			set
 			{
-				// Setting through the indexer does not hook or unhook IsSelectedChanged, unlike
-				// Add and Remove.
+				// Hooks and unhooks IsSelectedChanged, as Add and Remove do.
+				this[index].IsSelectedChanged -= new EventHandler(tool_IsSelectedChanged);
+				value.IsSelectedChanged += new EventHandler(tool_IsSelectedChanged);
 				base.List[index] = value;
 			}
 		}

@@ -93,6 +93,7 @@ namespace PelneBex.ScheduleEditor
             frmEdit = new ScheduleEditForm();
             frmEdit.ScheduleRow = dr;
             frmEdit.CaptionName = this._DetailCaptionText;
+            dr.BeginEdit();
             frmEdit.Modify();
 
             if (frmEdit.DialogResult == DialogResult.OK)
@@ -100,6 +101,7 @@ namespace PelneBex.ScheduleEditor
                 bool retVal = false;
                 try
                 {
+                    dr.EndEdit();
                     retVal = true;
                 }
                 catch (Exception excep)
@@ -115,12 +117,9 @@ namespace PelneBex.ScheduleEditor
             }
             else
             {
-                // On cancel, RejectChanges puts back the values the dialog wrote into the row.
-                // Without it, a cancelled edit would still show in the grid.
-                if (frmEdit.ScheduleRow.RowState == DataRowState.Modified)
-                {
-                    dr.RejectChanges();
-                }
+                // On cancel, CancelEdit puts back the values the dialog wrote into the row, for an
+                // added row as for a loaded one, and keeps the edits accepted before it.
+                dr.CancelEdit();
 
                 frmEdit.Dispose();
                 return false;
@@ -138,6 +137,7 @@ namespace PelneBex.ScheduleEditor
             frmEdit = new ScheduleEditForm();
             frmEdit.ScheduleRow = dr;
             frmEdit.CaptionName = this._DetailCaptionText;
+            dr.BeginEdit();
             frmEdit.Delete();
 
             if (frmEdit.DialogResult == DialogResult.OK)
@@ -148,6 +148,7 @@ namespace PelneBex.ScheduleEditor
                     // A row that was added and never accepted is removed from the table at once.
                     // Any other row is only marked Deleted until the table's changes are accepted
                     // or saved.
+                    dr.EndEdit();
                     dr.Delete();
                     retVal = true;
                 }
@@ -164,10 +165,7 @@ namespace PelneBex.ScheduleEditor
             }
             else
             {
-                if (frmEdit.ScheduleRow.RowState == DataRowState.Modified)
-                {
-                    frmEdit.ScheduleRow.RejectChanges();
-                }
+                dr.CancelEdit();
 
                 frmEdit.Dispose();
                 return false;

@@ -100,11 +100,10 @@ namespace PelneBex.ScheduleEditor
 			for (int k = 0; k <= 59; k++)
 				_minuteArray[k] = k;
 
-			// Wait minutes run from 1 to 59, so there are 59 entries and no 0. Index 0 holds 1 and
-			// index 58 holds 59.
-			_waitMinuteArray = new int[59];
-			for (int l = 1; l <= 59; l++)
-				_waitMinuteArray[l-1] = l;
+			// Wait minutes run from 0 to 59, so a whole number of hours can be picked.
+			_waitMinuteArray = new int[60];
+			for (int l = 0; l <= 59; l++)
+				_waitMinuteArray[l] = l;
 
 			// Wait hours run from 0 to 11, so the longest wait that can be picked is 11 hours 59
 			// minutes.
@@ -1186,10 +1185,10 @@ namespace PelneBex.ScheduleEditor
 			else
 			{
 				// The existing path and name are joined so that the dialog's result can be
-				// compared with them. On cancel the same text comes back and is split again below.
+				// compared with them. On cancel the same text comes back and nothing changes.
 				string strFileName = ChooseExecutableFileName(txtProcessPath.Text + txtProcessName.Text);
 				// path was chosen
-				if (strFileName != string.Empty)
+				if (strFileName != txtProcessPath.Text + txtProcessName.Text)
 				{
 					// GetDirectoryName drops the trailing backslash, so one is added back here to
 					// meet the rule in ValidateControls.
@@ -1242,6 +1241,7 @@ namespace PelneBex.ScheduleEditor
 			}
 			catch(System.Exception)
 			{}
+			fileOpenDialog.Dispose();
 			return strReturn;
 		}
 

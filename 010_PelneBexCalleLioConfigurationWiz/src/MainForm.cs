@@ -746,10 +746,10 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
                                 if ( proxySettingsForm.DialogResult != DialogResult.Cancel ) {
                                     proxy = new WebProxy(proxySettingsForm.Address + ":" + proxySettingsForm.Port);
                                     proxy.Credentials = new NetworkCredential(proxySettingsForm.UserName, proxySettingsForm.Password);
+                                    i--;
                                 }
 
                             }
-                            i--;
 
                         } catch ( WebException wEx ) {
 
@@ -775,7 +775,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
 
                             //These items get executed whether an exception is thrown or not.
                             progressCurrentTool.Value = 0;
-                            progressTotal.PerformStep();
+                            progressTotal.Value = i + 1;
                             UpdateTotalProgressLabel(progressTotal.Value, _chosenTools.Count);
                             this.ctlWizard.FooterPanel.Enabled = true;
 
@@ -900,8 +900,8 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
         /// <param name="e">DownloadProgressEventArgs stores percent finished, bytes downloaded, total file size and any thrown errors on last download attempt.</param>
         private void Downloader_ProgressChanged( IDownloader sender, DownloadProgressEventArgs e ) {
 
-                this.progressCurrentTool.Value = e.BytesProgress;
                 this.progressCurrentTool.Maximum = e.BytesMaximum;
+                this.progressCurrentTool.Value = e.BytesProgress;
                 double progress = Math.Floor((double)((e.BytesProgress / 100 * 100) / (e.BytesMaximum / 100)));
 
             this.lblCurrentToolProgress.Text = string.Format("{0}% of {1}kb", progress.ToString(), (progressCurrentTool.Maximum / 1024).ToString("#,#"));

@@ -72,8 +72,10 @@ namespace PelneBex.WinForms.Controls.BaseForms
 		{
 			_action = DialogAction.Modify;
 			this.Text = "Modify " + _CaptionName;
-			// ShowDialog blocks until the dialog closes, so the controls must be filled before it
-			// is called.
+			// Unlocked before loading, as an earlier Delete on the same instance leaves the
+			// controls read-only. ShowDialog blocks until the dialog closes, so the controls must
+			// be filled before it is called.
+			this.ToggleReadOnly(false);
 			LoadData();
 			this.ShowDialog();
 		}

@@ -155,6 +155,9 @@ namespace PelneBex.WinForms.Controls.GridEdit
 				// columns. The header row is sized after the captions are set. Buttons are
 				// configured once data is present, and sorting comes last.
 				_Driver = value;
+				// Unhooked first, so a driver set again does not add the handlers twice.
+				grdMain.RowColChange -= new System.EventHandler(this.grdMain_RowColChange);
+				grdMain.DoubleClick -= new System.EventHandler(this.grdMain_DoubleClick);
 				if(_Driver!=null)
                 {
                     // set datasource
