@@ -9,7 +9,7 @@ namespace PelneBex.CalleLio.ScheduleProcessor
 {
     /// <summary>
     /// Base for one scheduled row's work; the scheduler reads ProcessingStatus to decide when the
-    /// task is queued, started and removed.
+    /// task is queued, started and put back to wait for its next start time.
     /// </summary>
     public abstract class TaskBase : IDisposable
     {
@@ -122,7 +122,7 @@ namespace PelneBex.CalleLio.ScheduleProcessor
 
         /// <summary>
         /// Implementations are expected to set ProcessingStatus to Completed or TimedOut, or the
-        /// task stays Started and is never dequeued.
+        /// task stays Started and never runs again.
         /// </summary>
         public abstract void ProcessScheduledTask();
       
