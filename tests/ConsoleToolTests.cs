@@ -14,7 +14,7 @@ namespace PelneBex.Tests
             TestData.RemoveTool("SpywareSweeper");
             File.WriteAllText(TestData.InstallFolder + @"Automation/av.exe", string.Empty);
 
-            Assert.Equal(0, TestData.RunMono("007_PelneBexCalleLioUpdateInstalledT/bin/Debug/net48/PelneBex.CalleLio.UpdateInstalledTools.exe", string.Empty));
+            Assert.Equal(0, TestData.RunMono("PelneBex.CalleLio.UpdateInstalledTools/bin/Debug/net48/PelneBex.CalleLio.UpdateInstalledTools.exe", string.Empty));
 
             XmlDocument installed = new XmlDocument();
             installed.Load(TestData.DataFolder + "InstalledTools.xml");
@@ -35,10 +35,10 @@ namespace PelneBex.Tests
         {
             using (var sleeper = TestData.StartSleeper("halttest"))
             {
-                Assert.Equal(0, TestData.RunMono("008_PelneBexHaltForUninstall/bin/Debug/net48/PelneBex.HaltForUninstall.exe", "halttest"));
+                Assert.Equal(0, TestData.RunMono("PelneBex.HaltForUninstall/bin/Debug/net48/PelneBex.HaltForUninstall.exe", "halttest"));
                 Assert.True(sleeper.WaitForExit(5000));
             }
-            Assert.Equal(0, TestData.RunMono("008_PelneBexHaltForUninstall/bin/Debug/net48/PelneBex.HaltForUninstall.exe", string.Empty));
+            Assert.Equal(0, TestData.RunMono("PelneBex.HaltForUninstall/bin/Debug/net48/PelneBex.HaltForUninstall.exe", string.Empty));
         }
     }
 }

@@ -86,7 +86,7 @@ namespace PelneBex.Tests
             if (Directory.Exists(events))
                 Directory.Delete(events, true);
 
-            Assert.Equal(0, TestData.RunMono("010_PelneBexCalleLioConfigurationWiz/bin/Debug/net48/PelneBex.CalleLio.ConfigurationWizard.exe", string.Empty, events));
+            Assert.Equal(0, TestData.RunMono("PelneBex.CalleLio.ConfigurationWizard/bin/Debug/net48/PelneBex.CalleLio.ConfigurationWizard.exe", string.Empty, events));
 
             Assert.Contains("<ProcessName>av.exe</ProcessName>", File.ReadAllText(config.GetFullScheduleFileName()));
             Assert.Contains(Directory.GetFiles(events + "/PelneBex"), file => File.ReadAllText(file).Contains("CalleLio failed to start!"));
