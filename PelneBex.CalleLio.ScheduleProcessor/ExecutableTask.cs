@@ -20,7 +20,7 @@ namespace PelneBex.CalleLio.ScheduleProcessor
         protected DateTime _waitExpireDateTime;
 
         /// <summary>
-        /// Win32 error codes; not referenced in the shown code.
+        /// Win32 error codes; not referenced.
         /// </summary>
         private const int ERROR_FILE_NOT_FOUND = 2;
         private const int ERROR_ACCESS_DENIED = 5;
@@ -88,7 +88,7 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                             {
                                 // The returned result is not inspected; only the elapsed time and
                                 // the error log decide what is reported.
-                                long lResult = ProcessAsUser.Launch(builder.ToString(), waitMilliseconds);
+                                ProcessAsUser.Launch(builder.ToString(), waitMilliseconds);
 
                                 if (_waitExpireDateTime < DateTime.Now)
                                     ProcessingStatus = ProcessingStatus.TimedOut;
@@ -102,7 +102,6 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                                 {
                                     // Success or Failure, always log the command that was executed.
                                     StringBuilder logEntryText = new StringBuilder();
-                                    Assembly assembly = Assembly.GetEntryAssembly();
 
                                     logEntryText.Append("Version: " + Assembly.GetEntryAssembly().GetName().Version.ToString() + Environment.NewLine);
                                     logEntryText.Append("Error during execution of ");
@@ -145,7 +144,6 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                                 {
                                     // Success or Failure, always log the command that was executed.
                                     StringBuilder logEntryText = new StringBuilder();
-                                    Assembly assembly = Assembly.GetEntryAssembly();
 
                                     logEntryText.Append("Version: " + Assembly.GetEntryAssembly().GetName().Version.ToString() + Environment.NewLine);
                                     logEntryText.Append("Error during execution of ");
