@@ -109,7 +109,7 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                 }
 
                 // Finished tasks wait again for their next start time.
-                DequeueFinishedTasks(hour, min);
+                ResetFinishedTasks(hour, min);
 
                 // If needed, then queue new tasks from schedule.
                 QueueScheduledTasks(hour, min);
@@ -151,7 +151,7 @@ namespace PelneBex.CalleLio.ScheduleProcessor
         /// Puts Completed or TimedOut tasks back to waiting once their start minute is over, so
         /// each runs again at its next start time and not twice in the same minute.
         /// </summary>
-        private void DequeueFinishedTasks(int hour, int min)
+        private void ResetFinishedTasks(int hour, int min)
         {
             try
             {
@@ -160,16 +160,16 @@ namespace PelneBex.CalleLio.ScheduleProcessor
                 {
                     schedTask = _TaskQueue[i];
 
-                    bool removeTask = false;
+                    bool isFinished = false;
 
                     if (schedTask.ProcessingStatus == ProcessingStatus.Completed)
-                        removeTask = true;
+                        isFinished = true;
                     if (schedTask.ProcessingStatus == ProcessingStatus.TimedOut)
-                        removeTask = true;
+                        isFinished = true;
 
                     // It keeps its slot and waits for its next start time; within its start
                     // minute it stays finished, so the minute's second tick does not run it again.
-                    if (removeTask == true && !IsStartTime(schedTask.ScheduleRow, hour, min))
+                    if (isFinished == true && !IsStartTime(schedTask.ScheduleRow, hour, min))
                         schedTask.ProcessingStatus = ProcessingStatus.Default;
 
 					schedTask = null;

@@ -180,11 +180,11 @@ namespace PelneBex.Tests
             {
                 typeof(ScheduleProcessor).GetField("_TaskQueue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(processor, queue);
 
-                Tick(processor, "DequeueFinishedTasks", 2, 5);
+                Tick(processor, "ResetFinishedTasks", 2, 5);
                 Tick(processor, "QueueScheduledTasks", 2, 5);
                 Assert.Equal(ProcessingStatus.Completed, task.ProcessingStatus);
 
-                Tick(processor, "DequeueFinishedTasks", 2, 6);
+                Tick(processor, "ResetFinishedTasks", 2, 6);
                 Tick(processor, "QueueScheduledTasks", 2, 5);
                 Assert.Same(task, Assert.Single(queue.Cast<TaskBase>()));
                 Assert.Equal(ProcessingStatus.Queued, task.ProcessingStatus);
