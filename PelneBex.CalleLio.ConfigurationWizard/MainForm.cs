@@ -670,7 +670,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
 
                         try {
 
-                            Tool tool = (Tool)this._chosenTools[i];
+                            Tool tool = this._chosenTools[i];
 
                             dLink = tool.DownloadLink;
 
@@ -1244,7 +1244,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
                         p.StartInfo.ErrorDialog = false;
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
 
-                        bool successfulStart = p.Start();
+                        p.Start();
 
                     } else {
 
@@ -1256,7 +1256,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
                         p.StartInfo.ErrorDialog = false;
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
 
-                        bool successfulStart = p.Start();
+                        p.Start();
 
                     }
 
@@ -1303,7 +1303,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
                     p.StartInfo.ErrorDialog = false;
                     p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
 
-                    bool successfulStart = p.Start();
+                    p.Start();
 
                 } catch ( Exception ex ) {
 
@@ -1560,7 +1560,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
         }
         #endregion
 
-        #region private void chkUseXPFirewall_CheckChanged(object sender, EventArgs e)
+        #region private void chkUseXPFirewall_CheckedChanged(object sender, EventArgs e)
         private void chkUseXPFirewall_CheckedChanged(object sender, EventArgs e) {
 
             if ( this.chkUseXPFirewall.Checked == true ) {

@@ -25,7 +25,7 @@ namespace PelneBex.PelneBexException {
 				try {
 					// Any logging failure is swallowed, so SendReport never throws and reports
 					// failure only through false.
-					EventLogger.LogEventToApplicationLog(ErrorFormatter.FormatException(((object)(Err))), System.Diagnostics.EventLogEntryType.Error);
+					EventLogger.LogEventToApplicationLog(ErrorFormatter.FormatException(Err), System.Diagnostics.EventLogEntryType.Error);
 				} catch (System.Exception) {
 				}
 				// failure to send report

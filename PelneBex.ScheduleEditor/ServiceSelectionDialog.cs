@@ -122,7 +122,7 @@ namespace PelneBex.ScheduleEditor
 			this.grdMain.AllowDragging = C1.Win.C1FlexGrid.AllowDraggingEnum.None;
 			this.grdMain.AllowEditing = false;
 			this.grdMain.AllowResizing = C1.Win.C1FlexGrid.AllowResizingEnum.None;
-			this.grdMain.Anchor = (System.Windows.Forms.AnchorStyles) (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top);
+			this.grdMain.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top;
 			this.grdMain.BackColor = System.Drawing.SystemColors.Window;
 			this.grdMain.ColumnInfo = "0,0,0,0,0,95,Columns:";
 			this.grdMain.ExtendLastCol = true;
