@@ -277,7 +277,6 @@ namespace PelneBex.ScheduleEditor
 		{
 			bool ret = true;
 			// Passing a null message removes any error icon shown earlier for that control.
-			string nullString = null;
 			
 			//Process name must be specified.
 			if (txtProcessName.Text == string.Empty)
@@ -286,7 +285,7 @@ namespace PelneBex.ScheduleEditor
 				ret = false;
 			}
 			else
-				CriticalErrorProvider.SetError(pnlProcessName,nullString);
+				CriticalErrorProvider.SetError(pnlProcessName,null);
 
 			
 			//If the process type is not Service and the process path is not specified, then this must fail and be specified to the user.
@@ -306,7 +305,7 @@ namespace PelneBex.ScheduleEditor
 					ret = false;
 				}
 				else
-					CriticalErrorProvider.SetError(txtProcessPath,nullString);
+					CriticalErrorProvider.SetError(txtProcessPath,null);
 
 			}
 			
@@ -325,7 +324,7 @@ namespace PelneBex.ScheduleEditor
 					ret = false;
 				}
 				else
-					CriticalErrorProvider.SetError(cboFrequency,nullString);
+					CriticalErrorProvider.SetError(cboFrequency,null);
 			
 			return ret;
 		}
