@@ -574,7 +574,7 @@ namespace PelneBex.CalleLio.ConfigurationWizard {
         }
         #endregion
 
-		#region private ToolCollection _supportedTools
+		#region private ToolCollection _supportedAntiVirusTools
 	    private ToolCollection _supportedAntiVirusTools;
 		#endregion
 
